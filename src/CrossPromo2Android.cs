@@ -44,9 +44,11 @@ public class CrossPromo2Android: CP2Interface {
 	}
 	
 	public void TriggerOnPause() {
+		UnityWrapperTriggerOnPause();
 	}
 	
 	public void TriggerOnResume() {
+		UnityWrapperTriggerOnResume();
 	}	
 	
 	public void ShowContentType(int _type) {	

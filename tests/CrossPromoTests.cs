@@ -63,6 +63,11 @@ public class CrossPromoTests {
 		InOrder(Run(), "new Param Value is : " + json, "UnityWrapperUpdateGameParam(param=" + json + ")");
 	}
 
+	[Fact]
+	public void PauseAndResumeReachTheSdk() {
+		InOrder(Run(), "UnityWrapperTriggerOnPause()", "UnityWrapperTriggerOnResume()");
+	}
+
 	[Theory]
 	[InlineData("game42", "3", "7", "12", "2", "1")]
 	[InlineData("game42", "3", "7", "twelve", "2", "1", "600")]
