@@ -20,11 +20,12 @@ public class CrossPromoTests {
 		return (process.ExitCode, output);
 	}
 
-	static string Run() {
+	// One run of the example serves every job's test: each reads its own lines from the output.
+	static readonly Lazy<string> Output = new Lazy<string>(() => {
 		(int code, string output) = RunExample("game42", "3", "7", "12", "2", "1", "600");
 		Assert.Equal(0, code);
 		return output;
-	}
+	});
 
 	static void InOrder(string output, params string[] lines) {
 		int at = 0;
@@ -38,34 +39,34 @@ public class CrossPromoTests {
 	[Fact]
 	public void InitHandsTheAppIdAndParametersToTheSdk() {
 		Assert.Contains("UnityWrapperInitCrossPromo(appName=CrossPromo, appVersion=1.0.0.0, gameCode=game42, store=GOOGLE, updateInterval=600, param="
-			+ Json(12) + ")", Run());
+			+ Json(12) + ")", Output.Value);
 	}
 
 	[Fact]
 	public void BannerOpensThenCloses() {
-		InOrder(Run(), "UnityWrapperShowBanner()", "bannerOpened Event : game42", "UnityWrapperHideBanner()", "bannerClosed Event");
+		InOrder(Output.Value, "UnityWrapperShowBanner()", "bannerOpened Event : game42", "UnityWrapperHideBanner()", "bannerClosed Event");
 	}
 
 	[Fact]
 	public void FetchAfterInitCompletes() {
-		InOrder(Run(), "UnityWrapperInitCrossPromo(", "UnityWrapperDownloadData()", "downloadedCompletion Event Value : TRUE");
+		InOrder(Output.Value, "UnityWrapperInitCrossPromo(", "UnityWrapperDownloadData()", "downloadedCompletion Event Value : TRUE");
 	}
 
 	[Fact]
 	public void InterstitialAndMoreGamesOpenAndClose() {
-		InOrder(Run(), "UnityWrapperShowInterstitial()", "interstitialOpened Event", "interstitialClosed Event",
+		InOrder(Output.Value, "UnityWrapperShowInterstitial()", "interstitialOpened Event", "interstitialClosed Event",
 			"UnityWrapperShowMoreGames()", "moreGamesOpened Event : game42", "moreGamesClosed Event");
 	}
 
 	[Fact]
 	public void UpdateSendsTheNextLevel() {
 		string json = Json(13);
-		InOrder(Run(), "new Param Value is : " + json, "UnityWrapperUpdateGameParam(param=" + json + ")");
+		InOrder(Output.Value, "new Param Value is : " + json, "UnityWrapperUpdateGameParam(param=" + json + ")");
 	}
 
 	[Fact]
 	public void PauseAndResumeReachTheSdk() {
-		InOrder(Run(), "UnityWrapperTriggerOnPause()", "UnityWrapperTriggerOnResume()");
+		InOrder(Output.Value, "UnityWrapperTriggerOnPause()", "UnityWrapperTriggerOnResume()");
 	}
 
 	[Theory]
