@@ -250,7 +250,15 @@ public class CrossPromo2Android: CP2Interface {
 		
 		crosspromo_interstitialContinuedToURL_Event += new crosspromo_interstitialContinuedToURL(interstitialContinuedToURLEvent); // Subscribe to the Callback event
 		crosspromo_registerCallback_interstitialContinuedToURL(crosspromo_interstitialContinuedToURL_Event); // Register the event at Native
+
+		registeredCallbacks = new Delegate[] { crosspromo_moreGamesOpened_Event, crosspromo_moreGamesClosed_Event, crosspromo_moreGamesContinuedToURL_Event,
+			crosspromo_noSpaceForNewData_Event, crosspromo_inGameLocation_Event, crosspromo_downloadedCompletion_Event, crosspromo_bannerOpened_Event,
+			crosspromo_bannerContinuedToURL_Event, crosspromo_bannerClosed_Event, crosspromo_interstitialOpened_Event, crosspromo_interstitialClosed_Event,
+			crosspromo_interstitialContinuedToURL_Event };
 	}
+	
+	// The native library keeps calling the delegates registered last, even after unsubscribeEvents: they are held here.
+	private static Delegate[] registeredCallbacks;
 	
 	// To unsubscribe for the events. These can be used at dispose methods to unsubscribe from the events
 	public void unsubscribeEvents() {

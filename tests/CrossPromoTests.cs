@@ -78,19 +78,35 @@ public class CrossPromoTests {
 		Assert.DoesNotContain("crossPromoUnity:", output);
 	}
 
-	// In this process nothing has called init, so the SDK has no data to report.
-	[Fact]
-	public void FetchBeforeInitFails() {
+	static string Logged(Action<CrossPromo2Android> calls) {
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
 		try {
 			CrossPromo2Android android = new CrossPromo2Android();
 			android.subscribeEvents();
-			android.FetchDataManually();
+			calls(android);
 		} finally {
 			Console.SetOut(console);
 		}
-		Assert.Contains("downloadedCompletion Event Value : FALSE", log.ToString());
+		return log.ToString();
+	}
+
+	// In this process nothing has called init, so the SDK has no data to report.
+	[Fact]
+	public void FetchBeforeInitFails() {
+		Assert.Contains("downloadedCompletion Event Value : FALSE", Logged(android => android.FetchDataManually()));
+	}
+
+	// The SDK still holds the registered delegates after the game unsubscribes: they must outlive a collection.
+	[Fact]
+	public void EventsAfterUnsubscribeReachLiveDelegates() {
+		Assert.Contains("bannerOpened Event", Logged(android => {
+			android.unsubscribeEvents();
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			GC.Collect();
+			android.ShowBanner(true);
+		}));
 	}
 }
