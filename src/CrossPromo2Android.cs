@@ -80,8 +80,7 @@ public class CrossPromo2Android: CP2Interface {
         payload.AddField("__REACH_LEVEL_X__", _reachLevel);
         payload.AddField("__IAP_COUNT__",  _iapCount);
 
-        string retValue = payload.print();
-        return retValue;
+        return payload.print();
     }
 
 	// A function whose pointer is passed to the native code
